@@ -253,13 +253,13 @@ namespace BELVIDEX.RENVETRO.OracleDAL
 			{
 				strSql.Append("order by T.MNU_ID desc");
 			}
-			strSql.Append(")AS Row, T.*  from tb_sys_role_menu T ");
+			strSql.Append(")AS RN, T.*  from tb_sys_role_menu T ");
 			if (!string.IsNullOrEmpty(strWhere.Trim()))
 			{
 				strSql.Append(" WHERE " + strWhere);
 			}
 			strSql.Append(" ) TT");
-			strSql.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
+			strSql.AppendFormat(" WHERE TT.RN between {0} and {1}", startIndex, endIndex);
 			return DbHelperOra.Query(strSql.ToString());
 		}
 
