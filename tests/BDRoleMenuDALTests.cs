@@ -77,8 +77,8 @@ namespace Backend.Tests
 		{
 			Add(1);
 			Add(2);
-			Assert.Equal(new decimal[] { 2 }, Menus(dal.GetList("JSE_ID=900 and MNU_ID=2")));
-			Assert.Equal(2, dal.GetRecordCount("JSE_ID=900"));
+			Assert.Equal(new decimal[] { 2 }, Menus(dal.GetList("JSE_ID=" + Role + " and MNU_ID=2")));
+			Assert.Equal(2, dal.GetRecordCount("JSE_ID=" + Role));
 			Assert.Equal(dal.GetRecordCount(" "), dal.GetList("").Tables[0].Rows.Count);
 			Assert.True(dal.GetRecordCount("") >= 2);
 		}
@@ -89,8 +89,8 @@ namespace Backend.Tests
 			Add(1);
 			Add(2);
 			Add(3);
-			Assert.Equal(new decimal[] { 3, 2 }, Menus(dal.GetListByPage("JSE_ID=900", "", 1, 2)));
-			Assert.Equal(new decimal[] { 2, 3 }, Menus(dal.GetListByPage("JSE_ID=900", "MNU_ID", 2, 3)));
+			Assert.Equal(new decimal[] { 3, 2 }, Menus(dal.GetListByPage("JSE_ID=" + Role, "", 1, 2)));
+			Assert.Equal(new decimal[] { 2, 3 }, Menus(dal.GetListByPage("JSE_ID=" + Role, "MNU_ID", 2, 3)));
 		}
 
 		[Fact]
@@ -105,7 +105,7 @@ namespace Backend.Tests
 		{
 			Add(1);
 			Add(2);
-			DataTable dt = dal.GetList("JSE_ID=900").Tables[0];
+			DataTable dt = dal.GetList("JSE_ID=" + Role).Tables[0];
 			dt.Select("MNU_ID=1")[0]["JSD_ISADD"] = 0m;
 			dt.Select("MNU_ID=2")[0].Delete();
 			dt.Rows.Add(id, 3m, Role, 1m, 1m, 1m, 1m, 1m);
@@ -113,7 +113,7 @@ namespace Backend.Tests
 			Assert.Equal(1, dal.GetModel(id, 1).JSD_ISADD);
 			Assert.True(dal.Exists(id, 2));
 			Assert.False(dal.Exists(id, 3));
-			Assert.True(dal.Update(dt, "900"));
+			Assert.True(dal.Update(dt, Role.ToString()));
 			Assert.Equal(0, dal.GetModel(id, 1).JSD_ISADD);
 			Assert.False(dal.Exists(id, 2));
 			Assert.True(dal.Exists(id, 3));
@@ -125,16 +125,16 @@ namespace Backend.Tests
 			Add(1);
 			Add(2);
 			Assert.True(dal.Delete(Role));
-			Assert.Equal(0, dal.GetRecordCount("JSE_ID=900"));
+			Assert.Equal(0, dal.GetRecordCount("JSE_ID=" + Role));
 			Assert.False(dal.Delete(Role));
 		}
 
 		[Fact]
 		public void ExecuteSqlTranAppliesAllOrNone()
 		{
-			string insert = "insert into tb_sys_role_menu (JSD_ID,MNU_ID,JSE_ID) values (" + id + ",{0},900)";
+			string insert = "insert into tb_sys_role_menu (JSD_ID,MNU_ID,JSE_ID) values (" + id + ",{0}," + Role + ")";
 			dal.ExecuteSqlTran(new ArrayList { string.Format(insert, 1), string.Format(insert, 2) });
-			Assert.Equal(2, dal.GetRecordCount("JSE_ID=900"));
+			Assert.Equal(2, dal.GetRecordCount("JSE_ID=" + Role));
 			Assert.ThrowsAny<Exception>(() => dal.ExecuteSqlTran(new ArrayList { string.Format(insert, 3), string.Format(insert, 1) }));
 			Assert.False(dal.Exists(id, 3));
 		}
