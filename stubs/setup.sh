@@ -7,6 +7,8 @@ if ! dpkg -s mono-complete libmono-oracle4.0-cil postgresql >/dev/null 2>&1; the
 	apt-get update
 	DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete libmono-oracle4.0-cil postgresql
 fi
+# A socket lock left by a server that did not stop cleanly blocks the start once its pid is taken again.
+pg_lsclusters -h | grep -q online || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start
 su postgres -c "psql -c \"alter user postgres password 'postgres'\""
 if su postgres -c "createdb backend"; then
